@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Loads the Branch3 material from Resources at start and assigns it to a Projector it creates.
+/// </summary>
+public class werj : MonoBehaviour {
+
+	Projector test;
+	public Material stuff;
+	// Use this for initialization
+	void Start () {
+		test = new Projector();
+		stuff = Resources.Load("Branch3") as Material;
+		test.material = stuff;
+
+
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
