@@ -1,7 +1,8 @@
 /*
- * One second after start, cardcheck looks through the "Card" children for any whose city text
- * reads "0". playerloses and winner write the result into the BattleBegins text. Five seconds
- * later, switchout destroys MainMenu and loads the "nukementry" scene.
+ * Every second from one second after start, cardcheck looks through the "Card" children for those
+ * whose city text reads "0": the player's own card loses, and every other card at "0" wins.
+ * playerloses and winner end the battle and write the result into the BattleBegins text. Five
+ * seconds later, switchout destroys MainMenu and loads the "nukementry" scene.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -13,7 +14,7 @@ public class cardchecker : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Invoke ("cardcheck", 1f);
+		InvokeRepeating ("cardcheck", 1f, 1f);
 	}
 	
 	// Update is called once per frame
@@ -23,26 +24,44 @@ public class cardchecker : MonoBehaviour {
 
 	void cardcheck()
 	{
+			GameObject mycard = GameObject.Find ("GameManager").GetComponent<GameController>().mycountry.transform.FindChild("country").GetComponent<activecountry>().mycard;
+			int rivals = 0;
 			foreach(Transform myshitcity in transform)
 			{
 				if (myshitcity.name.Contains("Card") && myshitcity.FindChild("data").FindChild("city").GetComponent<Text>().text == "0")
 				{
+					if (myshitcity.gameObject == mycard)
+					{
+						playerloses();
+						return;
+					}
 				}
-				
+				else if (myshitcity.name.Contains("Card") && myshitcity.gameObject != mycard)
+				{
+					rivals++;
+				}
+			}
+			if (rivals == 0)
+			{
+				winner();
 			}
 
 	}
 
 	void playerloses()
 	{
-		GameObject.Find ("GUI").transform.FindChild ("BattleBegins").FindChild("text").GetComponent<Text>().text = "You have lost!";
+		GameObject.Find ("GameManager").GetComponent<GameController>().done = true;
+		CancelInvoke ("cardcheck");
+		GameObject.Find ("GUI").transform.FindChild ("BattleBegins").FindChild("Text").GetComponent<Text>().text = "You have lost!";
 		Invoke ("switchout",5.0f);
 
 	}
 
 	void winner()
 	{
-		GameObject.Find ("GUI").transform.FindChild ("BattleBegins").FindChild("text").GetComponent<Text>().text = "You have won!";
+		GameObject.Find ("GameManager").GetComponent<GameController>().done = true;
+		CancelInvoke ("cardcheck");
+		GameObject.Find ("GUI").transform.FindChild ("BattleBegins").FindChild("Text").GetComponent<Text>().text = "You have won!";
 		Invoke ("switchout",5.0f);
 
 	}

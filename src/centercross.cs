@@ -99,6 +99,21 @@ public class centercross : MonoBehaviour {
 		
 	}
 
+	/// <summary>
+	/// Called by the attack button: turns the attack mode on or off.
+	/// </summary>
+	public void attackmode()
+	{
+		if (!firing)
+		{
+			firing = true;
+		}
+		else
+		{
+			firing = false;
+		}
+	}
+
 	// Update is called once per frame
 	void Update () {
 		// The cursor is hidden while either crosshair mode is active, unless targethair has locked

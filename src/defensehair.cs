@@ -179,6 +179,21 @@ public class defensehair : MonoBehaviour {
 		return perp;
 	}
 
+	/// <summary>
+	/// Called by the defence button: turns the defence mode on or off.
+	/// </summary>
+	public void defensemode()
+	{
+		if (!defense)
+		{
+			defense = true;
+		}
+		else
+		{
+			defense = false;
+		}
+	}
+
 	void AimPatriots()
 	{
 

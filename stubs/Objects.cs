@@ -98,6 +98,8 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		public T[] GetComponents<T>() { return components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray(); }
+
 		public static GameObject Find(string name)
 		{
 			foreach (GameObject go in Engine.objects)
