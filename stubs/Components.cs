@@ -12,12 +12,6 @@ namespace UnityEngine
 	public class Collider : Behaviour
 	{
 		internal virtual Vector3 half { get { return Vector3.zero; } }
-
-		internal bool Overlaps(Collider o)
-		{
-			Vector3 d = transform.position - o.transform.position, h = half + o.half;
-			return Math.Abs(d.x) <= h.x && Math.Abs(d.y) <= h.y && Math.Abs(d.z) <= h.z;
-		}
 	}
 
 	public class BoxCollider : Collider

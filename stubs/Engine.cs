@@ -242,9 +242,12 @@ namespace UnityEngine
 			List<Collider> all = Physics.Colliders();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			List<(Collider, Collider)> enter = new List<(Collider, Collider)>();
+			Vector3[] centre = all.ConvertAll(c => c.transform.position).ToArray(), half = all.ConvertAll(c => c.half).ToArray();
+			Transform[] root = all.ConvertAll(c => c.transform.root).ToArray();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
-					if (all[i].transform.root != all[j].transform.root && all[i].Overlaps(all[j]))
+					if (!ReferenceEquals(root[i], root[j]) && Math.Abs(centre[i].x - centre[j].x) <= half[i].x + half[j].x
+						&& Math.Abs(centre[i].y - centre[j].y) <= half[i].y + half[j].y && Math.Abs(centre[i].z - centre[j].z) <= half[i].z + half[j].z)
 					{
 						now.Add((all[i], all[j]));
 						if (!touching.Contains((all[i], all[j]))) enter.Add((all[i], all[j]));

@@ -1,0 +1,2 @@
+using Xunit;
+public class IntroTests { [Fact] public void Placeholder() { Assert.True(true); } }
