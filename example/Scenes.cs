@@ -134,7 +134,7 @@ public static class Scenes
 		Add<rotateit>(earth, r => r.rate = 0.1f);
 		Make("shit", earth);
 		Add<cloudmove>(Make("Clouds", earth, 0, 0, -200));
-		GameObject bombs = Make("bombs", earth);
+		GameObject bombs = Make("bombs", step1);
 		for (int i = 1; i <= 3; i++) Make("b" + i, bombs, 100 * i, 0, -150);
 		Add<nuketimer>(bombs, n => { n.nuketype = boom; n.nukelist = new List<GameObject>(); });
 		GameObject fleet = Make("fleet", step1, 0, 0, -4900);

@@ -236,18 +236,18 @@ namespace UnityEngine
 			return v;
 		}
 
-		// OnTriggerEnter on both objects when two colliders of different roots begin to overlap.
+		// OnTriggerEnter on both objects when two colliders begin to overlap, but for an object's own
+		// colliders and its children's.
 		static void Triggers()
 		{
 			List<Collider> all = Physics.Colliders();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			List<(Collider, Collider)> enter = new List<(Collider, Collider)>();
 			Vector3[] centre = all.ConvertAll(c => c.transform.position).ToArray(), half = all.ConvertAll(c => c.half).ToArray();
-			Transform[] root = all.ConvertAll(c => c.transform.root).ToArray();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
-					if (!ReferenceEquals(root[i], root[j]) && Math.Abs(centre[i].x - centre[j].x) <= half[i].x + half[j].x
-						&& Math.Abs(centre[i].y - centre[j].y) <= half[i].y + half[j].y && Math.Abs(centre[i].z - centre[j].z) <= half[i].z + half[j].z)
+					if (Math.Abs(centre[i].x - centre[j].x) <= half[i].x + half[j].x && Math.Abs(centre[i].y - centre[j].y) <= half[i].y + half[j].y
+						&& Math.Abs(centre[i].z - centre[j].z) <= half[i].z + half[j].z && !Within(all[i].transform, all[j].transform) && !Within(all[j].transform, all[i].transform))
 					{
 						now.Add((all[i], all[j]));
 						if (!touching.Contains((all[i], all[j]))) enter.Add((all[i], all[j]));
@@ -259,6 +259,8 @@ namespace UnityEngine
 				Message(b.gameObject, "OnTriggerEnter", a);
 			}
 		}
+
+		static bool Within(Transform t, Transform above) { return t == above || (t.parent != null && Within(t.parent, above)); }
 
 		// OnMouseEnter and OnMouseExit for the collider under the mouse.
 		static void Hover()

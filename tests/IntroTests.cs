@@ -1,2 +1,0 @@
-using Xunit;
-public class IntroTests { [Fact] public void Placeholder() { Assert.True(true); } }
