@@ -51,7 +51,7 @@ public class aisystem : MonoBehaviour {
 		{
 			myactiontime=0;
 		}
-		if (myactiontime < 0)
+		if (myactiontime <= 0)
 		{
 			check();
 			// The next wait is 5 to 10 seconds.
