@@ -145,6 +145,13 @@ public class BattleTests
 			GameObject city = new List<GameObject>(GameObject.FindGameObjectsWithTag("cityn")).Find(c => Vector3.Distance(c.transform.position, p.Key.touchdown) < 0.01f);
 			Assert.NotEqual(p.Value.name, city.transform.parent.name);
 		}
+		Battle();
+		Quiet("Russia");
+		Country("Russia").myresources = 70;
+		foreach (GameObject city in GameObject.FindGameObjectsWithTag("cityn"))
+			if (city.transform.parent.name != "Russia") city.SetActive(false);
+		Do("wait 11");
+		Assert.Equal(70, Country("Russia").myresources);
 	}
 
 	[Fact]
@@ -190,6 +197,8 @@ public class BattleTests
 	public void TheBattleEndsInAWinOrALossAndReturnsToTheIntro()
 	{
 		Battle();
+		Do("wait 2");
+		Assert.Equal("The Battle Begins", Text("GUI/BattleBegins/Text"));
 		for (int i = 1; i <= 10; i++)
 			if (i != 3) Get<UnityEngine.UI.Text>("GUI/cardchecker/Card" + i + "/data/city").text = "0";
 		Do("wait 1.1");
