@@ -39,7 +39,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 		public Transform transform { get { return collider.transform; } }
 	}
@@ -84,7 +83,7 @@ namespace UnityEngine
 					far = Math.Min(far, Math.Max(a, b));
 				}
 				if (near > 0 && near <= far && near < hitInfo.distance)
-					hitInfo = new RaycastHit { collider = c, distance = near, point = ray.origin + ray.direction * near };
+					hitInfo = new RaycastHit { collider = c, distance = near };
 			}
 			return hitInfo.collider != null;
 		}

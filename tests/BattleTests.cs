@@ -146,10 +146,8 @@ public class BattleTests
 			Assert.NotEqual(p.Value.name, city.transform.parent.name);
 		}
 		Battle();
-		Quiet("Russia");
-		Country("Russia").myresources = 70;
-		foreach (GameObject city in GameObject.FindGameObjectsWithTag("cityn"))
-			if (city.transform.parent.name != "Russia") city.SetActive(false);
+		Quiet("Russia", 70);
+		CitiesOf("Russia");
 		Do("wait 11");
 		Assert.Equal(70, Country("Russia").myresources);
 	}
@@ -174,10 +172,8 @@ public class BattleTests
 	public void ThePlayersDefenceShootsAMissile()
 	{
 		Battle();
-		Quiet("Russia");
-		Country("Russia").myresources = 70;
-		foreach (GameObject city in GameObject.FindGameObjectsWithTag("cityn"))
-			if (city.transform.parent.name != "Britain") city.SetActive(false);
+		Quiet("Russia", 70);
+		CitiesOf("Britain");
 		Do("click GUI/defensehair defensehair defensemode");
 		Assert.True(Until(() => Missiles().Count == 1 && Missiles()[0].currentstatus == missilestatus.orbit
 			&& Vector3.Distance(Missiles()[0].transform.position, Find("Britain").transform.position) < 6, 60));
@@ -220,8 +216,7 @@ public class BattleTests
 	public void TheComputerFiresFromSixtyResourcesForTwentyOncePerSiloCooldown()
 	{
 		Battle();
-		Quiet("Russia");
-		Country("Russia").myresources = 59;
+		Quiet("Russia", 59);
 		Do("wait 11");
 		Assert.Empty(Missiles());
 		Country("Russia").myresources = 60;

@@ -69,11 +69,18 @@ public static class Play
 	public static List<GameObject> Named(string name) { return Engine.objects.FindAll(o => o.name == name); }
 	public static List<rocketcontroller> Missiles() { return Named("missile(Clone)").ConvertAll(o => o.GetComponent<rocketcontroller>()); }
 
-	// Only the AI country named keeps resources, and no country gains any.
-	public static void Quiet(params string[] keep)
+	// No country gains resources, and only the computer country named has any.
+	public static void Quiet(string keep = null, int resources = 50)
 	{
 		Manager.enemypower = 0;
 		foreach (string n in Scenes.countries)
-			if (n != "Britain" && Array.IndexOf(keep, n) < 0) Country(n).myresources = 0;
+			if (n != "Britain") Country(n).myresources = n == keep ? resources : 0;
+	}
+
+	// Only the cities of the country named stand.
+	public static void CitiesOf(string country)
+	{
+		foreach (GameObject city in GameObject.FindGameObjectsWithTag("cityn"))
+			if (city.transform.parent.name != country) city.SetActive(false);
 	}
 }
