@@ -329,5 +329,6 @@ public static class Scenes
 		GameObject manager = Make("GameManager");
 		Add<GameController>(manager, g => { g.countries = roots; g.myspot = spot; });
 		Add<nothing>(manager);
+		Add<citymanager>(manager);
 	}
 }
