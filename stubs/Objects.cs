@@ -61,8 +61,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject gameObject { get { return this; } }
 
 		public bool activeInHierarchy
