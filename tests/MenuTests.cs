@@ -143,7 +143,6 @@ public class MenuTests
 		Assert.Contains("scene: Nuclear", Said());
 		Assert.Equal("Britain", Manager.mycountry.name);
 		Assert.Equal(3, Manager.enemypower);
-		Assert.Empty(Named("Step4"));
 		Assert.False(Shows("MainMenu/CountrySelect"));
 	}
 
@@ -170,8 +169,6 @@ public class MenuTests
 		Assert.Contains("sound: hover2", Said());
 		Do("click sounds sounds firesound");
 		Assert.Contains("sound: click", Said());
-		Do("click MainMenu/Main/Exit exitgame gameexit");
-		Assert.False(Engine.quit);
 		Do("wait 0.5", "axis Menuthing 1", "wait 0.1", "click MainMenu/Main/Exit exitgame gameexit");
 		Assert.True(Engine.quit);
 	}

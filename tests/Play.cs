@@ -16,21 +16,21 @@ public static class Play
 	static StringWriter output;
 	static int heard;
 
-	public static void Start(int seed = 1)
+	public static void Start()
 	{
 		output = new StringWriter();
 		heard = 0;
 		Console.SetOut(output);
 		Console.SetError(TextWriter.Null);
 		Game.Start();
-		UnityEngine.Random.InitState(seed);
+		UnityEngine.Random.InitState(1);
 	}
 
-	// From the intro into the battle as the player of Scenes.countries[index] (Britain).
-	public static void Battle(int index = 2)
+	// From the intro into the battle as the player of Britain.
+	public static void Battle()
 	{
 		Start();
-		Do("key escape", "click MainMenu menucontrol playit", "click MainMenu/CountrySelect selectcountry pick" + (index + 1), "click MainMenu menucontrol hitplay", "wait 0.5");
+		Do("key escape", "click MainMenu menucontrol playit", "click MainMenu/CountrySelect selectcountry pick3", "click MainMenu menucontrol hitplay", "wait 0.5");
 	}
 
 	public static void Do(params string[] lines)
