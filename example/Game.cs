@@ -81,7 +81,7 @@ public static class Game
 		throw new ArgumentException("no object " + path);
 	}
 
-	// A UI control calls its handler only while it shows, after a frame has shown it.
+	// After a frame, calls the handler on that component while its object shows.
 	static void Click(string[] w, bool numbered, float number)
 	{
 		int n = w.Length - (numbered ? 1 : 0);

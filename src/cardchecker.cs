@@ -1,6 +1,7 @@
 /*
  * Every second from one second after start, cardcheck looks through the "Card" children for those
- * whose city text reads "0": the player's own card loses, and every other card at "0" wins.
+ * whose city text reads "0": the player loses when their own card does, and wins when every
+ * other card does.
  * playerloses and winner end the battle and write the result into the BattleBegins text. Five
  * seconds later, switchout destroys MainMenu and loads the "nukementry" scene.
  */

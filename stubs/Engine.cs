@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity engine's loop, not Unity itself. The host (the example, the tests)
  * registers scenes and resources, sets the input and calls Frame; a frame sends the messages in
- * Unity's order: Start, Update, OnTriggerEnter, OnMouseEnter/Exit, due Invokes and coroutines,
+ * this order: Start, Update, OnTriggerEnter, OnMouseEnter/Exit, due Invokes and coroutines,
  * OnGUI, then Destroy and LoadLevel take effect. Also Input, Application, Resources, Debug,
  * Cursor and Event. Debug.Log and script exceptions go to standard error; sounds, scenes and Quit
  * to standard output.
