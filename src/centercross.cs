@@ -104,14 +104,7 @@ public class centercross : MonoBehaviour {
 	/// </summary>
 	public void attackmode()
 	{
-		if (!firing)
-		{
-			firing = true;
-		}
-		else
-		{
-			firing = false;
-		}
+		firing = !firing;
 	}
 
 	// Update is called once per frame

@@ -184,14 +184,7 @@ public class defensehair : MonoBehaviour {
 	/// </summary>
 	public void defensemode()
 	{
-		if (!defense)
-		{
-			defense = true;
-		}
-		else
-		{
-			defense = false;
-		}
+		defense = !defense;
 	}
 
 	void AimPatriots()
