@@ -68,6 +68,7 @@ public static class Scenes
 		Add<Camera>(cam);
 		Add<AudioSource>(cam);
 		Add<AudioListener>(cam);
+		Add<AudioSource>(Make("soundcam", cam)).tag = "soundcam";
 		GameObject sounds = Sounds("alarm", "siren", "radio", "static", "wind", "engine", "lock", "hover", "hover2", "click", "launch", "fire", "impact", "narration", "story1", "story2");
 		Add<sounds>(sounds, s => s.audiosounds.Add(Clip("click")));
 		Add<AudioSource>(Make("soundsource", sounds)).tag = "soundsource";
@@ -178,7 +179,7 @@ public static class Scenes
 		foreach (GameObject m in new[] { missile1, missile2 })
 		{
 			Add<BoxCollider>(m);
-			Add<onlaunch>(m, o => o.mycam = cam);
+			Add<onlaunch>(m);
 			Hidden(m);
 		}
 		GameObject target = Make("target", step2, 0, 0, 6);

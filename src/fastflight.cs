@@ -40,7 +40,7 @@ public class fastflight : MonoBehaviour {
             transform.localPosition = Vector3.Lerp(transform.localPosition, mystartspot, Time.deltaTime); 
             // currot grows by 30 every frame, so the y value passed to Euler keeps rising and the
             // object spins while the timer is under 2.5.
-            transform.localRotation = Quaternion.Euler(new Vector3(transform.localRotation.x, transform.localRotation.y + currot, transform.localRotation.z));
+            transform.localRotation = Quaternion.Euler(new Vector3(transform.localEulerAngles.x, transform.localEulerAngles.y + currot, transform.localEulerAngles.z));
             currot = currot + 30;
         }
         else {

@@ -31,6 +31,7 @@ public class onlaunch : MonoBehaviour {
         // Speed starts at 0.005 and the step grows linearly, so after 100 frames the object moves
         // about 0.505 units per frame.
         speed = .005f;
+        mycam = GameObject.FindGameObjectWithTag("soundcam");
         mycamsound = mycam.GetComponent<AudioSource>();
         mycamsound.PlayOneShot(GameObject.Find("sounds").GetComponent<soundlist>().soundstuff[10]);
 

@@ -9,7 +9,7 @@ public class werj : MonoBehaviour {
 	public Material stuff;
 	// Use this for initialization
 	void Start () {
-		test = new Projector();
+		test = gameObject.AddComponent<Projector>();
 		stuff = Resources.Load("Branch3") as Material;
 		test.material = stuff;
 

@@ -13,6 +13,11 @@ public class MenuTests
 		Start();
 		Do("wait 1.1");
 		Assert.Equal("Ten nations share one small planet.", Text("Step1/Canvas/Text"));
+		Assert.Equal("Branch3", Get<Projector>("Step1/grid").material.name);
+		Transform ship = Find("Step1/fleet/ship").transform;
+		ship.localRotation = Quaternion.Euler(40, 0, 0);
+		Do("wait 0.1");
+		Assert.Equal(40, ship.localEulerAngles.x, 1);
 		Do("wait 27");
 		Assert.False(Shows("Step1"));
 		Assert.True(Shows("Step2"));
@@ -27,6 +32,7 @@ public class MenuTests
 		Assert.Equal(1, Get<SpriteRenderer>("Step4/Logo").color.a);
 		string said = Said();
 		Assert.Contains("sound: narration", said);
+		Assert.Equal(3, said.Split("sound: launch").Length - 1);
 		Assert.Contains("sound: story2", said);
 	}
 
