@@ -53,7 +53,7 @@ public class step2 : MonoBehaviour {
 		}
 		// State 1 lasts until the state2 invoke runs. State2 sets state 2 and starts the
 		// five-second countdown to endstep.
-		if(state==1){
+		if(state==1 && !IsInvoking("state2")){
 			Debug.Log("im in 1");
 			Invoke("state2",.01f);
 		}

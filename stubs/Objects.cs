@@ -161,6 +161,8 @@ namespace UnityEngine
 
 		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(c => c.target == this && c.method == methodName); }
 
+		public bool IsInvoking(string methodName) { return Engine.invokes.Exists(c => c.target == this && c.method == methodName); }
+
 		public Coroutine StartCoroutine(string methodName)
 		{
 			Engine.Call c = new Engine.Call(this, methodName, 0, 0);

@@ -37,6 +37,16 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void TheNarrationStepAdvancesOnceAtAHighFrameRate()
+	{
+		Start();
+		Assert.True(Until(() => Shows("Step2"), 40));
+		Do("wait 11");
+		for (int i = 0; i < 1750; i++) Engine.Frame(1 / 250f);
+		Assert.True(Shows("Step3"));
+	}
+
+	[Fact]
 	public void EscapeSkipsTheIntroToTheMenu()
 	{
 		Start();
