@@ -209,7 +209,7 @@ public class targethair : MonoBehaviour {
 			fucked = Instantiate(newtarget) as GameObject;
 			fucked.transform.position=lockontarget.transform.position;
 			
-				lockontarget.transform.parent.GetComponent<antimissiles>().mytargets.Add(temp);
+				lockontarget.transform.parent.GetComponent<antimissiles>().mytargets.Add(mycurrentsilo.GetComponent<silodata>().mymissile);
 				mytargetpoint = fucked.transform.position;
 				fire();
 			}

@@ -61,6 +61,29 @@ public class BattleTests
 	}
 
 	[Fact]
+	public void AMissileLeftInASiloJoinsTheTargetsListWhenItIsFired()
+	{
+		Battle();
+		Quiet();
+		Country("Britain").myresources = 500;
+		((GameObject)Object.Instantiate(Find("Britain/silo"))).transform.parent = Find("Britain").transform;
+		for (int i = 0; i < 10 && Missiles().Count < 2; i++) Do("click GUI/crosshair targethair Arm", "wait 0.5");
+		List<rocketcontroller> loaded = Missiles();
+		Assert.Equal(2, loaded.Count);
+		Do("click GUI/crosshair/inside centercross attackmode");
+		for (int i = 0; i < 10 && loaded.Exists(m => m.currentstatus == missilestatus.waiting); i++)
+		{
+			Fire("Russia/city1");
+			Do("click GUI/crosshair targethair Arm", "wait 0.5");
+		}
+		foreach (rocketcontroller m in loaded)
+		{
+			Assert.Equal(missilestatus.launch, m.currentstatus);
+			Assert.Contains(m.gameObject, Get<antimissiles>("Russia").mytargets);
+		}
+	}
+
+	[Fact]
 	public void OwnCitiesLockNothingAndArmNeedsMoreThanTwentyResources()
 	{
 		Battle();
