@@ -107,9 +107,9 @@ public class rocketcontroller : MonoBehaviour {
 				if(!launchsound){maincamsound.GetComponent<AudioSource>().PlayOneShot(launch);}
 				launchsound = true;
 				timesincelaunch = timesincelaunch + Time.deltaTime;
-				// Moves 0.0001/deltaTime units per frame along its own forward axis; at 60 fps
-				// that is 0.006 units per frame.
-				transform.Translate(Vector3.forward / Time.deltaTime * 0.0001f);
+				// Moves 0.36 units per second along its own forward axis; at 60 fps that is 0.006
+				// units per frame.
+				transform.Translate(Vector3.forward * Time.deltaTime * 0.36f);
 				//switch to next stage if stuff happens
 				if(timesincelaunch > 8.0f){
 					currentstatus = missilestatus.transition;
@@ -170,7 +170,7 @@ public class rocketcontroller : MonoBehaviour {
 				// s or more, so the missile faces touchdown almost at once.
 				transform.rotation = Quaternion.Slerp(transform.rotation,ohfuckmeagain, Time.deltaTime * 100.0f);
 				transform.FindChild("GameObject").LookAt(ds.transform.position);
-				transform.Translate(Vector3.forward/Time.deltaTime * 0.0001f);
+				transform.Translate(Vector3.forward*Time.deltaTime * 0.36f);
 				break;
 			case missilestatus.impact:
 				// Impact runs once, because it ends by setting done, and done destroys the missile

@@ -52,6 +52,12 @@ public class BattleTests
 		rocketcontroller missile = Missiles().Find(m => Vector3.Distance(m.touchdown, Find("Russia/city1").transform.position) < 0.01f);
 		Assert.Equal(missilestatus.launch, missile.currentstatus);
 		Assert.Contains(missile.gameObject, Get<antimissiles>("Russia").mytargets);
+		Vector3 from = missile.transform.position;
+		Do("wait 0.5");
+		float climb = Vector3.Distance(from, missile.transform.position);
+		from = missile.transform.position;
+		for (int i = 0; i < 60; i++) Engine.Frame(1 / 120f);
+		Assert.Equal(climb, Vector3.Distance(from, missile.transform.position), 3);
 		Assert.False(aim.lockon);
 		Fire("Russia/city2");
 		Assert.True(aim.lockon);
