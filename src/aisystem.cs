@@ -75,7 +75,7 @@ public class aisystem : MonoBehaviour {
 		// A launch needs 60 resources here, while prepnuke checks for 50 and spends 20.
 		if(GetComponent<activecountry>().myresources>= 60)
 		{
-		ikeelu = FindTarget().transform;
+		ikeelu = FindTarget()?.transform;
 			if(ikeelu== null)
 			{
 				return;
@@ -179,6 +179,6 @@ public class aisystem : MonoBehaviour {
 		int tmpint =0;
 
 		tmpint=  Random.Range (0,targetlisting.Count);
-		return targetlisting[tmpint];
+		return targetlisting.Count > 0 ? targetlisting[tmpint] : null;
 	}
 }

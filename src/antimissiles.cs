@@ -27,7 +27,7 @@ public class antimissiles : MonoBehaviour {
 	void missilechecker()
 	{
 		// Destroyed missiles compare equal to null in Unity and are removed here.
-		for(int i = 0; i < mytargets.Count-1; i++)
+		for(int i = mytargets.Count-1; i >= 0; i--)
 		{
 			if(mytargets[i] == null)
 			{

@@ -71,6 +71,10 @@ public class centercross : MonoBehaviour {
 					ontarget = false;
 				}
 			}
+			else
+			{
+				ontarget = false;
+			}
 		}
 		else if(!firing && Input.GetAxisRaw("Fire1") >0.0f && actiontimer < 0)
 		{

@@ -159,10 +159,11 @@ public class rocketcontroller : MonoBehaviour {
 				// thrust turns the smoke back on after a second.
 				Invoke("thrust", 1.0f);
 				timesincelaunch = timesincelaunch + Time.deltaTime;
-				Mathf.Clamp(adjustment +Time.deltaTime, 0.01f,1.0f);
+				adjustment = Mathf.Clamp(adjustment +Time.deltaTime, 0.01f,1.0f);
 				ds.transform.position = touchdown;
-				// MoveTowards caps each step at deltaTime/(5 - adjustment); with adjustment 0 that
-				// is 0.2 units per second toward touchdown.
+				// MoveTowards caps each step at deltaTime/(5 - adjustment); adjustment grows from
+				// 0.01 to 1 in a second, so that is 0.2 rising to 0.25 units per second toward
+				// touchdown.
 				transform.position = Vector3.MoveTowards(transform.position,touchdown,Time.deltaTime/(5.0f - adjustment));
 				Vector3 newdir = (touchdown - transform.position);
 				Quaternion ohfuckmeagain = Quaternion.LookRotation(newdir);

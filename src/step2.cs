@@ -37,7 +37,7 @@ public class step2 : MonoBehaviour {
 			if(mycamsound.isPlaying){
 				// Alpha drops by deltaTime/10 each frame, so fading from 1 to 0 takes about ten
 				// seconds.
-				if(mysprite.GetComponent<SpriteRenderer>().color.a<255){
+				if(mysprite.GetComponent<SpriteRenderer>().color.a>0){
 					mysprite.GetComponent<SpriteRenderer>().color=new Color(mysprite.GetComponent<SpriteRenderer>().color.r,
 				                                                        mysprite.GetComponent<SpriteRenderer>().color.g,
 				                                                        mysprite.GetComponent<SpriteRenderer>().color.b,
