@@ -146,7 +146,7 @@ public class centercross : MonoBehaviour {
 					range--;
 			}
 			
-			scalething = (float)range/10f;
+			scalething = range/10f;
 		}
 		else
 		{

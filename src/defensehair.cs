@@ -175,8 +175,7 @@ public class defensehair : MonoBehaviour {
 
 	public Vector3 AngleDir(Vector3 fwd, Vector3 targetDir, Vector3 up) {
 		// Returns the cross product of fwd and targetDir, which is perpendicular to both.
-		Vector3 perp = Vector3.Cross(fwd, targetDir);
-		return perp;
+		return Vector3.Cross(fwd, targetDir);
 	}
 
 	/// <summary>
@@ -228,7 +227,7 @@ public class defensehair : MonoBehaviour {
 				range--;
 			}
 			
-			scalething = (float)range/10f;
+			scalething = range/10f;
 		}
 		else
 		{

@@ -89,9 +89,7 @@ public class faceit : MonoBehaviour {
     {
 
         
-        Vector3 perp = Vector3.Cross(fwd, targetDir);
-        
-        return perp;
+        return Vector3.Cross(fwd, targetDir);
     }
 
     void OnTriggerEnter(Collider other)

@@ -60,9 +60,6 @@ public class fastflight : MonoBehaviour {
     /// </summary>
     float randomize() {
 
-        float holder;
-        holder = Random.Range(1f, 1900f);
-
-        return holder;
+        return Random.Range(1f, 1900f);
     }
 }

@@ -20,14 +20,14 @@ public class quickflash : MonoBehaviour {
 		if(flip){
 			// Alpha falls until it is below zero, then flip switches to rising, and rising stops
 			// just above 0.98.
-			current = current -((float)Time.deltaTime/0.2f);
+			current = current -(Time.deltaTime/0.2f);
 			GetComponent<UnityEngine.UI.Image>().color = new Color(1,1,1,current);
 			if (current < 0.0f){
 				flip = false;
 			}
 		}
 		else{
-			current = current +((float)Time.deltaTime/0.2f);
+			current = current +(Time.deltaTime/0.2f);
 			GetComponent<UnityEngine.UI.Image>().color = new Color(1,1,1,current);
 			if (current > 0.98f){
 				flip = true;

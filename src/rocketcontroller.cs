@@ -294,8 +294,7 @@ public class rocketcontroller : MonoBehaviour {
 	/// </summary>
 	public Vector3 AngleDir(Vector3 fwd, Vector3 targetDir, Vector3 up)
 	{
-		Vector3 perp = Vector3.Cross(fwd, targetDir);
-		return perp;
+		return Vector3.Cross(fwd, targetDir);
 	}
 	private GameObject blast;
 
@@ -314,8 +313,7 @@ public class rocketcontroller : MonoBehaviour {
 	/// Only sets the flag and logs its value; the state change happens in the next Update.
 	/// </summary>
 	public void fuckinlaunch(){
-		int shit = 1;
-		completelystupidshit = shit;
+		completelystupidshit = 1;
 		Debug.Log("had to call this stupidshit"+completelystupidshit);
 	}
 
