@@ -2,7 +2,7 @@
  * Runs a computer-controlled country. A repeating timer adds resources scaled by the
  * GameController's enemypower, and Update counts down a random action timer that calls check when
  * it runs out. check picks a random rival city, prepnuke arms a free sibling silo with a new
- * missile, and launchnuke gives that missile its impact point. The fields ikeelu, mycursilo,
+ * missile, and launchnuke gives that missile its impact point. The fields targetcity, mycursilo,
  * mycurnuke and temp pass state between these calls, so they must run in that order within one
  * check.
  */
@@ -15,7 +15,7 @@ public class aisystem : MonoBehaviour {
 	bool iamarmed;
 	public GameObject testmissile;
 	GameObject mycurnuke;
-	Transform ikeelu;
+	Transform targetcity;
 	public GameObject newtarg;
 	Vector3 mytargetpoint;
 	public Transform mycursilo;
@@ -32,7 +32,7 @@ public class aisystem : MonoBehaviour {
 		myactiontime = 5f;
 		targetlisting = new List<GameObject>();
 		mycursilo = null;
-		ikeelu = null;
+		targetcity = null;
 		mycurnuke = null;
 		iamarmed = false;
 		// After a 5 second delay this adds enemypower * 3 every 3 seconds, so an enemypower of 2
@@ -71,12 +71,12 @@ public class aisystem : MonoBehaviour {
 		{
 			return;
 		}
-		ikeelu = null;
+		targetcity = null;
 		// A launch needs 60 resources here, while prepnuke checks for 50 and spends 20.
 		if(GetComponent<activecountry>().myresources>= 60)
 		{
-		ikeelu = FindTarget()?.transform;
-			if(ikeelu== null)
+		targetcity = FindTarget()?.transform;
+			if(targetcity== null)
 			{
 				return;
 			}
@@ -137,14 +137,14 @@ public class aisystem : MonoBehaviour {
 		{
 			return;
 		}
-		if(mytarget ==null || ikeelu==null)
+		if(mytarget ==null || targetcity==null)
 		{
 			return;
 		}
 		
 		GameObject tmp= Instantiate (newtarg) as GameObject;
 
-		tmp.transform.position=ikeelu.position;
+		tmp.transform.position=targetcity.position;
 		mytargetpoint = tmp.transform.position;
 		
 		if(mycursilo.GetComponent<silodata>().mymissile !=null)
@@ -155,9 +155,9 @@ public class aisystem : MonoBehaviour {
 
 			// temp is the missile spawned by prepnuke. The target city's parent holds the
 			// defending country's antimissiles list, which then tracks this missile.
-			if (ikeelu.parent.GetComponent<antimissiles>() && temp.name.Contains("miss"))
+			if (targetcity.parent.GetComponent<antimissiles>() && temp.name.Contains("miss"))
 			{
-				ikeelu.parent.GetComponent<antimissiles>().mytargets.Add(temp);
+				targetcity.parent.GetComponent<antimissiles>().mytargets.Add(temp);
 			}
 		}
 	}

@@ -12,7 +12,7 @@ public class blam : MonoBehaviour {
 	public GameObject mycam;
 	bool alreadyhit;
 	bool madesound;
-	Collider shit;
+	Collider missile;
 
 	// Use this for initialization
 	void Start () {
@@ -54,7 +54,7 @@ public class blam : MonoBehaviour {
 		if(other.name.Contains("missi"))
 		{
 			Invoke ("boom",0.3f);
-			shit = other;
+			missile = other;
 		}
 	}
 
@@ -62,11 +62,11 @@ public class blam : MonoBehaviour {
 	{
 		if(!alreadyhit)
 		{
-			if(shit == null)
+			if(missile == null)
 			{
 				return;
 			}
-		shit.transform.GetComponent<rocketcontroller>().hh = shit.transform.GetComponent<rocketcontroller>().hh-6;
+		missile.transform.GetComponent<rocketcontroller>().hh = missile.transform.GetComponent<rocketcontroller>().hh-6;
 			Destroy(gameObject);
 		}
 	}

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 public class camerarotation : MonoBehaviour {
 
 	Vector3 direction;
-	GameObject shit;
+	GameObject planet;
 	public Vector3 mydefault;
 	float speed;
 	public List<GameObject> camerapositions;
@@ -30,7 +30,7 @@ public class camerarotation : MonoBehaviour {
 		}
 		upspeed = 0;
 		speed = 0;
-		shit = GameObject.Find ("Planet");
+		planet = GameObject.Find ("Planet");
 		mydefault = transform.position;
 		direction = Vector3.up;
 	}
@@ -41,8 +41,8 @@ public class camerarotation : MonoBehaviour {
 		speed = Input.GetAxisRaw("Horizontal")*Time.deltaTime;
 		upspeed = Input.GetAxisRaw("Vertical")*Time.deltaTime;
 		// This turns 50 degrees per second at full axis input.
-		transform.RotateAround (shit.transform.position, Vector3.up, speed*50);
-		transform.RotateAround (shit.transform.position, Vector3.right, upspeed*50);
+		transform.RotateAround (planet.transform.position, Vector3.up, speed*50);
+		transform.RotateAround (planet.transform.position, Vector3.right, upspeed*50);
 		
 		if(Input.GetAxisRaw("HomeCamera") >0.0f)
 		{

@@ -27,17 +27,17 @@ public class cardchecker : MonoBehaviour {
 	{
 			GameObject mycard = GameObject.Find ("GameManager").GetComponent<GameController>().mycountry.transform.FindChild("country").GetComponent<activecountry>().mycard;
 			int rivals = 0;
-			foreach(Transform myshitcity in transform)
+			foreach(Transform card in transform)
 			{
-				if (myshitcity.name.Contains("Card") && myshitcity.FindChild("data").FindChild("city").GetComponent<Text>().text == "0")
+				if (card.name.Contains("Card") && card.FindChild("data").FindChild("city").GetComponent<Text>().text == "0")
 				{
-					if (myshitcity.gameObject == mycard)
+					if (card.gameObject == mycard)
 					{
 						playerloses();
 						return;
 					}
 				}
-				else if (myshitcity.name.Contains("Card") && myshitcity.gameObject != mycard)
+				else if (card.name.Contains("Card") && card.gameObject != mycard)
 				{
 					rivals++;
 				}

@@ -130,17 +130,17 @@ public class defensehair : MonoBehaviour {
 						if(onmissile )
 						{
 								closesttrans = mypatriots[0];
-							foreach(Transform tmpshit in mypatriots)
+							foreach(Transform patriot in mypatriots)
 							{
 									// Each battery's distance to the missile's parent is compared
 									// with the best so far; for example, batteries 12 and 9 units
 									// away leave the 9-unit one in closesttrans.
-									if(Vector3.Distance(closesttrans.position, hit.transform.parent.position)> Vector3.Distance(tmpshit.position,hit.transform.parent.position))
+									if(Vector3.Distance(closesttrans.position, hit.transform.parent.position)> Vector3.Distance(patriot.position,hit.transform.parent.position))
 									{
-										closesttrans = tmpshit;
+										closesttrans = patriot;
 									}
-									tmpshit.GetComponent<myshitrot>().setmyrot(hit.transform.parent);
-									tmpshit.FindChild("Guns").GetComponent<myshitrot>().setmyrot(hit.transform.parent);
+									patriot.GetComponent<myshitrot>().setmyrot(hit.transform.parent);
+									patriot.FindChild("Guns").GetComponent<myshitrot>().setmyrot(hit.transform.parent);
 							}
 						}
 

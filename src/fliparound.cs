@@ -25,29 +25,29 @@ public class fliparound : MonoBehaviour {
 
         Vector3 direction = new Vector3(0f, 0f, 0f);
 
-        // The integer Random.Range excludes its upper bound, so henlo runs from 0 to 5. Value 0
+        // The integer Random.Range excludes its upper bound, so pick runs from 0 to 5. Value 0
         // matches no case and returns the zero vector.
-        int henlo = Random.Range(0, 6);
+        int pick = Random.Range(0, 6);
 
-        if (henlo == 1)
+        if (pick == 1)
         {
             direction = Vector3.up;
         }
-        if (henlo == 2)
+        if (pick == 2)
         {
             direction = Vector3.down;
         }
 
-        if (henlo == 3)
+        if (pick == 3)
         {
             direction = Vector3.right;
         }
 
-        if (henlo == 4)
+        if (pick == 4)
         {
             direction = Vector3.right;
         }
-        if (henlo == 5)
+        if (pick == 5)
         {
             direction = Vector3.left;
         }

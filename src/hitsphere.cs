@@ -24,9 +24,9 @@ public class hitsphere : MonoBehaviour {
         {
             Debug.Log("say hi");
 
-            GameObject jihi = GameObject.CreatePrimitive(PrimitiveType.Sphere);
+            GameObject sphere = GameObject.CreatePrimitive(PrimitiveType.Sphere);
 
-            jihi.transform.position = point;
+            sphere.transform.position = point;
 
 
         }

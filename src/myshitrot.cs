@@ -29,9 +29,9 @@ public class myshitrot : MonoBehaviour {
 	}
 
 
-    public void setmyrot(Transform shithole) {
+    public void setmyrot(Transform target) {
 
-        transform.LookAt(shithole);
+        transform.LookAt(target);
 
         if (imabody)
         {

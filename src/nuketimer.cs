@@ -50,14 +50,14 @@ public class nuketimer : MonoBehaviour {
             currentnuke = 0;
         }
 
-        GameObject meowz = Instantiate(nuketype) as GameObject;
+        GameObject boom = Instantiate(nuketype) as GameObject;
 
 
-        meowz.transform.position = nukelist[currentnuke].transform.position;
-        meowz.transform.rotation = nukelist[currentnuke].transform.rotation;
-        meowz.GetComponent<Detonator>().size = 1f;
+        boom.transform.position = nukelist[currentnuke].transform.position;
+        boom.transform.rotation = nukelist[currentnuke].transform.rotation;
+        boom.GetComponent<Detonator>().size = 1f;
 
-        meowz.GetComponent<Detonator>().autoCreateHeatwave = false;
+        boom.GetComponent<Detonator>().autoCreateHeatwave = false;
     
     
     

@@ -36,7 +36,7 @@ public class rocketcontroller : MonoBehaviour {
 	/// Orbit rate of ds in degrees per second: set to 8 at transition and eased down to about 3,
 	/// the missile's own rate, so ds pulls ahead and then keeps a steady lead.
 	/// </summary>
-	private float fukinfloat;
+	private float dsrate;
 	private GameObject nukehit;
 	private GameObject nukehit2;
 	public AudioClip launch;
@@ -91,8 +91,8 @@ public class rocketcontroller : MonoBehaviour {
 				nukealready = true;
 			}
 			// Random.Range(0,2) returns 0 or 1, so the two blast prefabs are picked 50/50.
-			int shitrain = Random.Range(0,2);
-			if (shitrain == 1){
+			int pick = Random.Range(0,2);
+			if (pick == 1){
 				blast = Instantiate(nukehit2) as GameObject;
 			}
 			else{
@@ -130,16 +130,16 @@ public class rocketcontroller : MonoBehaviour {
 				currentstatus = missilestatus.orbit;
 				saverot = transform.rotation;
 				ds.transform.position = transform.position;
-				fukinfloat = 8.0f;
+				dsrate = 8.0f;
 				Invoke("delaytrail",3.0f);
 				break;
 			case missilestatus.orbit:
 				// Example: ds starts at 8 degrees per second and loses 1 per second, reaching
 				// about 3 after 5 seconds, while the missile always turns at 3.
-				if(fukinfloat > 3.0f){
-					fukinfloat = fukinfloat - Time.deltaTime;
+				if(dsrate > 3.0f){
+					dsrate = dsrate - Time.deltaTime;
 				}
-				ds.transform.RotateAround(new Vector3(0,0,0),direction,Time.deltaTime*fukinfloat);
+				ds.transform.RotateAround(new Vector3(0,0,0),direction,Time.deltaTime*dsrate);
 				transform.RotateAround(new Vector3(0,0,0),direction,Time.deltaTime*3.0f);
 				//set rot
 				transform.FindChild("GameObject").LookAt(ds.transform.position);
@@ -166,10 +166,10 @@ public class rocketcontroller : MonoBehaviour {
 				// touchdown.
 				transform.position = Vector3.MoveTowards(transform.position,touchdown,Time.deltaTime/(5.0f - adjustment));
 				Vector3 newdir = (touchdown - transform.position);
-				Quaternion ohfuckmeagain = Quaternion.LookRotation(newdir);
+				Quaternion lookrotation = Quaternion.LookRotation(newdir);
 				// Slerp clamps its factor to 1, and deltaTime*100 reaches 1 at frame times of 0.01
 				// s or more, so the missile faces touchdown almost at once.
-				transform.rotation = Quaternion.Slerp(transform.rotation,ohfuckmeagain, Time.deltaTime * 100.0f);
+				transform.rotation = Quaternion.Slerp(transform.rotation,lookrotation, Time.deltaTime * 100.0f);
 				transform.FindChild("GameObject").LookAt(ds.transform.position);
 				transform.Translate(Vector3.forward*Time.deltaTime * 0.36f);
 				break;
@@ -180,8 +180,8 @@ public class rocketcontroller : MonoBehaviour {
 					maincamsound.GetComponent<AudioSource>().PlayOneShot(nukeboom);
 					nukealready = true;
 				}
-				int shitilose = Random.Range(0,2);
-				if (shitilose == 1){
+				int pick = Random.Range(0,2);
+				if (pick == 1){
 					blast = Instantiate(nukehit2) as GameObject;
 				}
 				else{
@@ -209,33 +209,33 @@ public class rocketcontroller : MonoBehaviour {
 				// includes the hit city itself.
 				Collider[] hitColliders2 = Physics.OverlapSphere(blast.transform.position, 0.25f);
 				foreach (Collider cup in hitColliders2) {
-					int shitilos = 0;
+					int activecities = 0;
 					if(cup.tag == "cityn" && cup.gameObject.activeSelf){
-						shitilos = 0;
+						activecities = 0;
 						foreach(Transform ck in cup.transform.parent){
 							if(ck.name.Contains("city") && ck.gameObject.activeSelf){
-								shitilos = shitilos + 1;
+								activecities = activecities + 1;
 							}
 						}
 						// More than one city left: this city is zeroed and hidden, and the card's
 						// red overlay is shown and shaken by doit, which hides it after 2 seconds.
 						// Then the country data is refreshed.
-						if(shitilos > 1){
+						if(activecities > 1){
 							cup.gameObject.GetComponent<citystat>().cityhealth = 0;
 							cup.transform.parent.FindChild("country").GetComponent<activecountry>().mycard.transform.FindChild("red").gameObject.SetActive(true);
 							cup.transform.parent.FindChild("country").GetComponent<activecountry>().mycard.transform.FindChild("red").GetComponent<shaker>().doit();
 							cup.gameObject.SetActive(false);
 							cup.transform.parent.FindChild("country").GetComponent<activecountry>().updatemydata();
 						}
-						else if(shitilos == 1){
+						else if(activecities == 1){
 							cup.transform.parent.FindChild("country").GetComponent<activecountry>().mycard.transform.FindChild("red").gameObject.SetActive(true);
 							cup.transform.parent.FindChild("country").GetComponent<activecountry>().mycard.transform.FindChild("red").GetComponent<shaker>().sigh ();
 							cup.gameObject.SetActive(false);
 							cup.transform.parent.FindChild("country").GetComponent<activecountry>().updatemydata();
 							cup.transform.parent.gameObject.SetActive(false);
 							GameObject.Find("GUI").transform.FindChild("BattleBegins").FindChild("Text").GetComponent<UnityEngine.UI.Text>().text = cup.transform.parent.gameObject.name + " has been eliminated";
-							Color blah = GameObject.Find("GUI").transform.FindChild("BattleBegins").FindChild("Text").GetComponent<UnityEngine.UI.Text>().color;
-							GameObject.Find("GUI").transform.FindChild("BattleBegins").FindChild("Text").GetComponent<UnityEngine.UI.Text>().color = new Color(blah.r,blah.g,blah.b,255);
+							Color textcolor = GameObject.Find("GUI").transform.FindChild("BattleBegins").FindChild("Text").GetComponent<UnityEngine.UI.Text>().color;
+							GameObject.Find("GUI").transform.FindChild("BattleBegins").FindChild("Text").GetComponent<UnityEngine.UI.Text>().color = new Color(textcolor.r,textcolor.g,textcolor.b,255);
 							GameObject.Find("GUI").transform.FindChild("BattleBegins").FindChild("Text").gameObject.SetActive(true);
 							cup.transform.parent.FindChild("country").GetComponent<activecountry>().mycard.SetActive(false);
 						}
@@ -301,8 +301,8 @@ public class rocketcontroller : MonoBehaviour {
 	/// <summary>
 	/// Entering a trigger tagged hitpoint switches to impact, which runs on the next Update.
 	/// </summary>
-	void OnTriggerEnter(Collider shit){
-		if(shit.tag == "hitpoint" ){
+	void OnTriggerEnter(Collider other){
+		if(other.tag == "hitpoint" ){
 			currentstatus = missilestatus.impact;
 		}
 	}

@@ -12,7 +12,7 @@ public class targethair : MonoBehaviour {
 
 		public Texture zip;
 		Event curevent;
-		Camera shit;
+		Camera maincam;
 		GameObject mytargeter;
 		public bool lockon;
 		public GameObject lockontarget;
@@ -63,7 +63,7 @@ public class targethair : MonoBehaviour {
 			mytargeter.transform.FindChild("Right").gameObject.SetActive(false);
 			mytargeter.transform.FindChild("Arm").gameObject.SetActive(false);
 			mytargeter.transform.FindChild("Cancel").gameObject.SetActive(false);
-			shit = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
+			maincam = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 			gui = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<Camera>();
 		}
 
@@ -86,7 +86,7 @@ public class targethair : MonoBehaviour {
 					RaycastHit rcast;
 					Vector3 pos =Input.mousePosition;
 					pos.z = 0f;
-					ray = shit.ScreenPointToRay(pos);
+					ray = maincam.ScreenPointToRay(pos);
 					if(Physics.Raycast(ray, out rcast, 50, targetmask)){
 						
 						if(rcast.transform.tag == "cityn"){
