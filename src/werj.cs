@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class werj : MonoBehaviour {
 
-	Projector test;
+	Projector projector;
 	public Material stuff;
 	// Use this for initialization
 	void Start () {
-		test = gameObject.AddComponent<Projector>();
+		projector = gameObject.AddComponent<Projector>();
 		stuff = Resources.Load("Branch3") as Material;
-		test.material = stuff;
+		projector.material = stuff;
 
 
 		
